@@ -1,0 +1,10 @@
+namespace ACT_RecycleBin.UserInterface.CustomControls
+{
+
+
+	//-------------------------------------------------------------------------------------------------
+
+	public delegate void __AfterClickHandler();
+	public delegate void __SelectedValueChangeHandler();
+	
+}
