@@ -101,14 +101,14 @@ namespace ACT_RecycleBin
             // The "@" placeholders are filled in only here, after logon; the fields hold the
             // substituted text from then on, so a second logon finds no "@" left and reuses the
             // same values.
-            ADMIN_MENU_URN = ADMIN_MENU_URN.Replace("@", ACT_RecycleBin.Common.AssemblyInfo.Product);
-            ADMIN_MENU_TEXT_PRODUCT_NAME = ADMIN_MENU_TEXT_PRODUCT_NAME.Replace("@", ACT_RecycleBin.Common.AssemblyInfo.Product);
+            ADMIN_MENU_URN = ADMIN_MENU_URN.Replace("@", Ixleria.Common.Classes.AssemblyInfo.Product);
+            ADMIN_MENU_TEXT_PRODUCT_NAME = ADMIN_MENU_TEXT_PRODUCT_NAME.Replace("@", Ixleria.Common.Classes.AssemblyInfo.Product);
 
-            ADMIN_MENU_URN_SEND = ADMIN_MENU_URN_SEND.Replace("@", ACT_RecycleBin.Common.AssemblyInfo.Product);
-            ADMIN_MENU_TEXT_SEND = ADMIN_MENU_TEXT_SEND.Replace("@", ACT_RecycleBin.Common.AssemblyInfo.Product);
+            ADMIN_MENU_URN_SEND = ADMIN_MENU_URN_SEND.Replace("@", Ixleria.Common.Classes.AssemblyInfo.Product);
+            ADMIN_MENU_TEXT_SEND = ADMIN_MENU_TEXT_SEND.Replace("@", Ixleria.Common.Classes.AssemblyInfo.Product);
 
-            ADMIN_MENU_URN_VIEW = ADMIN_MENU_URN_VIEW.Replace("@", ACT_RecycleBin.Common.AssemblyInfo.Product);
-            ADMIN_MENU_TEXT_VIEW = ADMIN_MENU_TEXT_VIEW.Replace("@", ACT_RecycleBin.Common.AssemblyInfo.Product);
+            ADMIN_MENU_URN_VIEW = ADMIN_MENU_URN_VIEW.Replace("@", Ixleria.Common.Classes.AssemblyInfo.Product);
+            ADMIN_MENU_TEXT_VIEW = ADMIN_MENU_TEXT_VIEW.Replace("@", Ixleria.Common.Classes.AssemblyInfo.Product);
 
             // Order matters: the parent entry with no handler comes first so that Send and View
             // can find it as their parent.

@@ -239,7 +239,7 @@ namespace ACT_RecycleBin.UserInterface
 		private DataTable BuildContactsTable()
 		{
 			DataTable table = new DataTable();
-			table.Columns.Add("Fullname", typeof(string));
+			table.Columns.Add("FullName", typeof(string));
 			table.Columns.Add("Company", typeof(string));
 
 			foreach (Contact contact in this.recycleContacts)

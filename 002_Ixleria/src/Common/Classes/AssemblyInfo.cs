@@ -30,7 +30,7 @@ namespace Ixleria.Common.Classes
             }
         }
 
-        private static string Version
+        public static string Version
         {
             get
             {
@@ -40,7 +40,7 @@ namespace Ixleria.Common.Classes
             }
         }
 
-        private static string Copyright
+        public static string Copyright
         {
             get
             {
@@ -51,7 +51,7 @@ namespace Ixleria.Common.Classes
             }
         }
 
-        private static string Product
+        public static string Product
         {
             get
             {
@@ -61,7 +61,7 @@ namespace Ixleria.Common.Classes
             }
         }
 
-        private static string CompanyName
+        public static string CompanyName
         {
             get
             {

@@ -1,0 +1,47 @@
+namespace ACT_RecycleBin.UserInterface.CustomControls.BaseControls
+{
+	using System;
+	using System.Windows.Forms;
+	//-------------------------------------------------------------------------------------------------
+
+	public class BaseDataGridView : DataGridView
+	{
+		protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+		{
+			base.OnDataBindingComplete(e);
+			this.AfterDataSourceChanged();
+		}
+
+		//-------------------------------------------------------------------------------------------------
+
+		protected virtual void AfterDataSourceChanged()
+		{
+		}
+
+		//-------------------------------------------------------------------------------------------------
+
+		protected virtual void Format()
+		{
+		}
+
+		//-------------------------------------------------------------------------------------------------
+
+		/// <summary>
+		/// Shows and formats the column of this name; a grid whose data source has no such column
+		/// is left as it is.
+		/// </summary>
+		protected void FormatDataGridViewColumn(string name, string header, int displayIndex, bool readOnly, float fillWeight, DataGridViewContentAlignment alignment = DataGridViewContentAlignment.MiddleLeft)
+		{
+			DataGridViewColumn column = this.Columns[name];
+			if (column == null)
+				return;
+
+			column.Visible = true;
+			column.HeaderText = header;
+			column.DisplayIndex = displayIndex;
+			column.ReadOnly = readOnly;
+			column.FillWeight = fillWeight;
+			column.DefaultCellStyle.Alignment = alignment;
+		}
+	}
+}

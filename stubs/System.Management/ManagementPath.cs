@@ -1,0 +1,67 @@
+// Stand-in for Windows' WMI service (System.Management), used because Mono does not implement it.
+// Instances come from wmi-data.xml beside this assembly.
+namespace System.Management
+{
+    public class ManagementPath
+    {
+        public ManagementPath() { }
+
+        // Accepts [\\server\namespace:]Class[.Key="value"].
+        public ManagementPath(string path)
+        {
+            path = path ?? "";
+            int dot = path.IndexOf('.');
+            string head = dot < 0 ? path : path.Substring(0, dot);
+            int colon = head.LastIndexOf(':');
+            if (colon >= 0)
+            {
+                string ns = head.Substring(0, colon);
+                if (ns.StartsWith(@"\\"))
+                {
+                    int slash = ns.IndexOf('\\', 2);
+                    Server = slash < 0 ? ns.Substring(2) : ns.Substring(2, slash - 2);
+                    ns = slash < 0 ? "" : ns.Substring(slash + 1);
+                }
+                NamespacePath = ns;
+                path = path.Substring(colon + 1);
+            }
+            RelativePath = path;
+        }
+
+        public string Server { get; set; }
+
+        public string NamespacePath { get; set; }
+
+        public string RelativePath { get; set; }
+
+        internal string ClassName
+        {
+            get
+            {
+                string rel = RelativePath ?? "";
+                int dot = rel.IndexOf('.');
+                return dot < 0 ? rel : rel.Substring(0, dot);
+            }
+        }
+
+        // The key property and value of an instance path, or null for a class path.
+        internal string[] Key
+        {
+            get
+            {
+                string rel = RelativePath ?? "";
+                int dot = rel.IndexOf('.');
+                if (dot < 0)
+                    return null;
+                string keyPart = rel.Substring(dot + 1);
+                int eq = keyPart.IndexOf('=');
+                if (eq < 0)
+                    return null;
+                string value = keyPart.Substring(eq + 1).Trim();
+                if (value.Length >= 2 && (value[0] == '"' || value[0] == '\'') && value[value.Length - 1] == value[0])
+                    value = value.Substring(1, value.Length - 2);
+                return new[] { keyPart.Substring(0, eq).Trim(), value };
+            }
+        }
+    }
+}
