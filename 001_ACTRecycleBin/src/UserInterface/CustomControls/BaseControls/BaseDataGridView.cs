@@ -6,6 +6,21 @@ namespace ACT_RecycleBin.UserInterface.CustomControls.BaseControls
 
 	public class BaseDataGridView : DataGridView
 	{
+		public new object DataSource
+		{
+			get { return base.DataSource; }
+			set
+			{
+				// Mono writes the current cell back to its row when the source changes, even when the
+				// user left it unchanged; as on Windows, only a changed cell is kept.
+				if (!this.IsCurrentCellDirty)
+					this.CancelEdit();
+				base.DataSource = value;
+			}
+		}
+
+		//-------------------------------------------------------------------------------------------------
+
 		protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
 		{
 			base.OnDataBindingComplete(e);
