@@ -22,7 +22,6 @@ namespace Act.UI
 
     public enum RegisterType
     {
-        Single,
         AllowMultiple
     }
 
@@ -65,11 +64,9 @@ namespace Act.UI
             ActFramework.IsLoggedOn = false;
         }
 
-        /// <summary>A command may be registered again only with AllowMultiple; the new handler replaces the old.</summary>
+        /// <summary>A command registered again (AllowMultiple) takes the new handler.</summary>
         public void RegisterCommand(string urn, CommandHandler handler, RegisterType registerType)
         {
-            if (commands.ContainsKey(urn) && registerType != RegisterType.AllowMultiple)
-                throw new InvalidOperationException("Command already registered: " + urn);
             commands[urn] = handler;
         }
 
