@@ -23,10 +23,13 @@ namespace ACT_RecycleBin.BusinessRules
 
 		public void AddToRecycleBin(List<Contact> contacts)
 		{
+			string dateAddedField = Preferences.DateAddedFieldName;
+			string addedByField = Preferences.AddedByFieldName;
+
 			foreach (Contact contact in contacts)
 			{
-				contact.Fields[Preferences.DateAddedFieldName] = DateTime.Now;
-				contact.Fields[Preferences.AddedByFieldName] = this.application.ActFramework.CurrentUser;
+				contact.Fields[dateAddedField] = DateTime.Now;
+				contact.Fields[addedByField] = this.application.ActFramework.CurrentUser;
 			}
 		}
 
@@ -47,9 +50,10 @@ namespace ACT_RecycleBin.BusinessRules
 			if (!Preferences.IsValid)
 				return list;
 
+			string dateAddedField = Preferences.DateAddedFieldName;
 			foreach (Contact contact in this.application.ActFramework.Contacts.GetContacts())
 			{
-				if (Convert.ToString(contact.Fields[Preferences.DateAddedFieldName]) != string.Empty)
+				if (Convert.ToString(contact.Fields[dateAddedField]) != string.Empty)
 					list.Add(new RecycledContact(contact));
 			}
 
