@@ -6,25 +6,9 @@ namespace System.Management
     {
         public ManagementPath() { }
 
-        // Accepts [\\server\namespace:]Class[.Key="value"].
+        // Routines passes only a relative path, such as win32_logicaldisk.deviceid="C:".
         public ManagementPath(string path)
         {
-            path = path ?? "";
-            int dot = path.IndexOf('.');
-            string head = dot < 0 ? path : path.Substring(0, dot);
-            int colon = head.LastIndexOf(':');
-            if (colon >= 0)
-            {
-                string ns = head.Substring(0, colon);
-                if (ns.StartsWith(@"\\"))
-                {
-                    int slash = ns.IndexOf('\\', 2);
-                    Server = slash < 0 ? ns.Substring(2) : ns.Substring(2, slash - 2);
-                    ns = slash < 0 ? "" : ns.Substring(slash + 1);
-                }
-                NamespacePath = ns;
-                path = path.Substring(colon + 1);
-            }
             RelativePath = path;
         }
 
@@ -50,10 +34,9 @@ namespace System.Management
             get
             {
                 string rel = RelativePath ?? "";
-                int dot = rel.IndexOf('.');
-                if (dot < 0)
+                if (rel.Length == ClassName.Length)
                     return null;
-                string keyPart = rel.Substring(dot + 1);
+                string keyPart = rel.Substring(ClassName.Length + 1);
                 int eq = keyPart.IndexOf('=');
                 if (eq < 0)
                     return null;
