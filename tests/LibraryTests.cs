@@ -100,6 +100,7 @@ namespace Tests
             signed.TotalMinutes = 75;
             signed.ShowPlusSign = true;
             Assert.Equal("+ 1 hour 15 minutes", signed.ToString);
+            Assert.Equal("- 1 hour 15 minutes", new HoursAndMinutes(-75).ToString);
         }
     }
 }

@@ -72,6 +72,7 @@ namespace ACT_RecycleBin
                             if (null != actFramework.Database)
                             {
                                 actFramework.Database.BeforeDatabaseLock -= new Act.Framework.Database.DatabaseLockHandler(Database_BeforeDatabaseLock);
+                                actFramework.Database.BeforeDatabaseLock -= new Act.Framework.Database.DatabaseLockHandler(BeforeDatabaseLock);
                             }
                         }
                     }
@@ -122,6 +123,9 @@ namespace ACT_RecycleBin
 
         private void Application_BeforeLogoff(object sender, EventArgs e)
         {
+            // The lock handlers are attached at each logon, so they are detached at each logoff.
+            application.ActFramework.Database.BeforeDatabaseLock -= new Act.Framework.Database.DatabaseLockHandler(Database_BeforeDatabaseLock);
+            application.ActFramework.Database.BeforeDatabaseLock -= new Act.Framework.Database.DatabaseLockHandler(BeforeDatabaseLock);
         }
 
         #endregion

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace System.Management
 {
-    public class ManagementBaseObject
+    public class ManagementBaseObject : IDisposable
     {
         internal Dictionary<string, object> properties;
 
@@ -23,5 +23,8 @@ namespace System.Management
         }
 
         internal virtual void Bind() { }
+
+        // Nothing is held open: the instances are read from the file.
+        public void Dispose() { }
     }
 }

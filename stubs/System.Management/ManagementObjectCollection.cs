@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace System.Management
 {
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         readonly List<ManagementObject> items;
 
@@ -23,6 +23,8 @@ namespace System.Management
         {
             return GetEnumerator();
         }
+
+        public void Dispose() { }
 
         public class ManagementObjectEnumerator : IEnumerator, IDisposable
         {

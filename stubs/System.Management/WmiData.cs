@@ -26,15 +26,18 @@ namespace System.Management
             return document;
         }
 
-        // The property sets of every instance of the class, or null when the class is unknown.
+        // The property sets of every instance of the class, or null when the class is unknown. Every
+        // instance holds every property named in its class; one it does not list is null.
         internal static List<Dictionary<string, object>> Instances(string className)
         {
             XElement cls = Load().Root.Elements("class").FirstOrDefault(
                 c => string.Equals((string)c.Attribute("name"), className, StringComparison.OrdinalIgnoreCase));
             if (cls == null)
                 return null;
+            var names = cls.Elements("instance").Attributes().Select(a => a.Name.LocalName).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
             return cls.Elements("instance")
-                .Select(i => i.Attributes().ToDictionary(a => a.Name.LocalName, a => (object)a.Value, StringComparer.OrdinalIgnoreCase))
+                .Select(i => names.ToDictionary(n => n, n => (object)(string)i.Attributes().FirstOrDefault(
+                    a => string.Equals(a.Name.LocalName, n, StringComparison.OrdinalIgnoreCase)), StringComparer.OrdinalIgnoreCase))
                 .ToList();
         }
     }

@@ -59,6 +59,7 @@ namespace ACT_RecycleBin.UserInterface
         {
             UserPreferences userPreferencesForm = new UserPreferences(application);
             userPreferencesForm.ShowDialog(this);
+            userPreferencesForm.Dispose();
 
             // Rerun after the dialog so Restore and Delete pick up the new Preferences.IsValid.
             // This also resizes the window back to 75% of the screen.
@@ -186,6 +187,7 @@ namespace ACT_RecycleBin.UserInterface
         {
             frmAbout aboutForm = new frmAbout();
             aboutForm.ShowDialog(this);
+            aboutForm.Dispose();
         }
 
         private void restoreMenuButton_Click(object sender, EventArgs e)

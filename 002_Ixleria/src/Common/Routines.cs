@@ -140,6 +140,7 @@ namespace Ixleria.Common
         {
             ManagementPath managementPath = new ManagementPath();
             ManagementClass managementClass = new ManagementClass();
+            ManagementObjectCollection collection = null;
             string UNC = null;
 
             managementPath.Server = ".";
@@ -153,13 +154,13 @@ namespace Ixleria.Common
                 //GET ALL MAPPED DRIVES
                 managementClass = new ManagementClass(new ManagementScope(managementPath), managementPath, new ObjectGetOptions(null, new System.TimeSpan(0, 0, 0, 2), true));
 
-                ManagementObjectCollection collection = managementClass.GetInstances();
+                collection = managementClass.GetInstances();
 
                 //SEARCH THROUGH ALL INSTANCES
                 foreach (ManagementObject managementObject in collection)
                 {
                     //WHEN THE LOCAL DRIVE MATCHES THE PARAMETER
-                    if (managementObject["LocalName"].ToString().ToUpper() == LocalMappedDrive.ToUpper())
+                    if (managementObject["LocalName"]?.ToString().ToUpper() == LocalMappedDrive.ToUpper())
                     {
                         //GET THE UNC PATH
                         UNC = managementObject["RemotePath"].ToString();
@@ -177,6 +178,11 @@ namespace Ixleria.Common
             }
             finally
             {
+                if (collection != null)
+                {
+                    collection.Dispose();
+                }
+                managementClass.Dispose();
                 managementClass = null;
                 managementPath = null;
             }

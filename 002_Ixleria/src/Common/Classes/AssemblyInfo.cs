@@ -10,7 +10,7 @@ namespace Ixleria.Common.Classes
         /// Assembly Title - Whatever is set to the Title, is what this Function Returns
         /// </summary>
         /// <returns>String</returns>
-        private static string Title
+        public static string Title
         {
             get
             {
@@ -20,7 +20,7 @@ namespace Ixleria.Common.Classes
             }
         }
 
-        private static string Description
+        public static string Description
         {
             get
             {

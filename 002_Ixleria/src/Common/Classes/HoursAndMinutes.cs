@@ -26,12 +26,12 @@ namespace Ixleria.Common.Classes
 
         #region  " Constructors "
         /// <summary>
-        /// The value is stored as given; unlike the TotalMinutes setter, this does not record a
-        /// sign or take the absolute value.
+        /// The value goes through the TotalMinutes setter, which records the sign and keeps the
+        /// absolute value.
         /// </summary>
         public HoursAndMinutes(int TotalMinutes)
         {
-            mintTotalMinutes = TotalMinutes;
+            this.TotalMinutes = TotalMinutes;
             SetTimePeriod();
         }
 
@@ -54,7 +54,7 @@ namespace Ixleria.Common.Classes
 
         public HoursAndMinutes(int TotalMinutes, HoursMinutesTextType Format)
         {
-            mintTotalMinutes = TotalMinutes;
+            this.TotalMinutes = TotalMinutes;
             HoursMinutesTextFormat = Format;
             SetTimePeriod();
         }
@@ -233,11 +233,14 @@ namespace Ixleria.Common.Classes
                 }
 
                 returnValue.Append(hoursText);
-                returnValue.Append(seperator);
+                // The separator follows only an hours part, so a sign is followed by one space.
+                if (hoursText != String.Empty)
+                {
+                    returnValue.Append(seperator);
+                }
                 returnValue.Append(minutesText);
 
-                // Trim removes the space left over when one part is empty, and the trailing space
-                // after a lone "-" or "+" sign.
+                // Trim removes the space left over when the minutes part is empty.
                 return returnValue.ToString().Trim();
             }
         }
