@@ -9,13 +9,13 @@ namespace ACT_RecycleBin.BusinessRules
 	/// </summary>
 	public class RecycledContact
 	{
-		public RecycledContact(Contact contact)
+		public RecycledContact(Contact contact, string dateAddedField, string addedByField)
 		{
 			this.Contact = contact;
 			this.FullName = contact.FullName;
 			this.Company = contact.Company;
-			this.DateAdded = Convert.ToDateTime(contact.Fields[Preferences.DateAddedFieldName]);
-			this.AddedBy = Convert.ToString(contact.Fields[Preferences.AddedByFieldName]);
+			this.DateAdded = Convert.ToDateTime(contact.Fields[dateAddedField]);
+			this.AddedBy = Convert.ToString(contact.Fields[addedByField]);
 		}
 
 		//-------------------------------------------------------------------------------------------------

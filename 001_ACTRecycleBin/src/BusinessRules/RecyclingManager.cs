@@ -51,10 +51,11 @@ namespace ACT_RecycleBin.BusinessRules
 				return list;
 
 			string dateAddedField = Preferences.DateAddedFieldName;
+			string addedByField = Preferences.AddedByFieldName;
 			foreach (Contact contact in this.application.ActFramework.Contacts.GetContacts())
 			{
 				if (Convert.ToString(contact.Fields[dateAddedField]) != string.Empty)
-					list.Add(new RecycledContact(contact));
+					list.Add(new RecycledContact(contact, dateAddedField, addedByField));
 			}
 
 			return list;
