@@ -130,7 +130,7 @@ namespace ACT_RecycleBin
 
         #endregion
 
-        #region Actilon Framework events
+        #region Act.Framework events
 
         public void BeforeDatabaseLock(object obj, Act.Framework.Database.DatabaseLockInformation LockInfo)
         {
