@@ -184,10 +184,10 @@ namespace ACT_RecycleBin.UserInterface
 
 		//-------------------------------------------------------------------------------------------------
 
-		public ConfirmSendToRecycleBin(ActApplication value, List<Contact> contacts)
+		public ConfirmSendToRecycleBin(ActApplication application, List<Contact> contacts)
 			: this()
 		{
-			this.application = value;
+			this.application = application;
 			this.recycleContacts = contacts;
 		}
 
@@ -259,7 +259,7 @@ namespace ACT_RecycleBin.UserInterface
 			this.deleteContactListButton.Enabled = false;
 			string line1 = string.Format("If you want to move the above contact(s) to the recycle bin then click '{0}' button", this.deleteContactButton.Text);
 			string line2 = string.Format("If you want to move all {0} contacts from the current lookup list then click '{1}' button", this.application.ApplicationState.CurrentContactList.Count.ToString(),this.deleteContactListButton.Text);
-			string line3 = string.Format("If you want to cancel this operation then click 'Cancel' button", this.application.ApplicationState.CurrentContactList.Count.ToString());
+			string line3 = "If you want to cancel this operation then click 'Cancel' button";
 			sb.AppendLine(line1);
 
 			if (!this.application.ApplicationState.IsCurrentContactQueryAllContacts)
