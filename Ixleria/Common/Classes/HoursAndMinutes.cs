@@ -173,7 +173,7 @@ namespace Ixleria.Common.Classes
                 StringBuilder returnValue = new StringBuilder();
                 string hoursText = String.Empty;
                 string minutesText = String.Empty;
-                string seperator = SPACE;
+                string separator = SPACE;
 
                 if (mblnIsNegative)
                 {
@@ -192,7 +192,7 @@ namespace Ixleria.Common.Classes
                 if (mintHoursMinutesTextType == HoursMinutesTextType.TwentyFourHourStyle)
                 {
                     hoursText = mintHours.ToString();
-                    seperator = COLON;
+                    separator = COLON;
                     // Minutes are padded to two digits. For example, 2 hours 5 minutes gives
                     // "2:05".
                     if (mintMinutes < 10)
@@ -212,11 +212,11 @@ namespace Ixleria.Common.Classes
                     {
                         if (mintHours == 1)
                         {
-                            hoursText = mintHours.ToString() + mstrHourText.ToString();
+                            hoursText = mintHours.ToString() + mstrHourText;
                         }
                         else
                         {
-                            hoursText = mintHours.ToString() + mstrHoursText.ToString();
+                            hoursText = mintHours.ToString() + mstrHoursText;
                         }
                     }
                     if (mintMinutes > 0)
@@ -236,7 +236,7 @@ namespace Ixleria.Common.Classes
                 // The separator follows only an hours part, so a sign is followed by one space.
                 if (hoursText != String.Empty)
                 {
-                    returnValue.Append(seperator);
+                    returnValue.Append(separator);
                 }
                 returnValue.Append(minutesText);
 
