@@ -147,8 +147,6 @@ namespace Ixleria.Common
             managementPath.NamespacePath = @"root\CIMV2";
             managementPath.RelativePath = "Win32_NetworkConnection";
 
-            UNC = null;
-
             try
             {
                 //GET ALL MAPPED DRIVES
@@ -212,15 +210,12 @@ namespace Ixleria.Common
 
         public static bool IsValidEmail(string emailAddress)
         {
-            bool rtrnValue;
             // The part before @ is either dot-separated atoms or a quoted string. The domain is
             // either a bracketed IPv4 address or labels ending in a TLD of two or more letters.
             string strPattern = @"^(([^<>()[\]\\.,;:\s@\""]+(\.[^<>()[\]\\.,;:\s@\""]+)*)|(\"".+\""))@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\])|(([a-zA-Z\-0-9]+\.)+[a-zA-Z]{2,}))$";
             Regex regEmailPattern = new Regex(strPattern);
 
-            rtrnValue = regEmailPattern.IsMatch(emailAddress);
-
-            return rtrnValue;
+            return regEmailPattern.IsMatch(emailAddress);
 
         }
         #endregion
