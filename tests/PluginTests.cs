@@ -13,8 +13,8 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>One test a job, run from the host as the example starts the plug-in.</summary>
-    public class JobTests : TestBase
+    /// <summary>What a user does with the plug-in, run from the host as the example starts it.</summary>
+    public class PluginTests : TestBase
     {
         private const string MenuUrn = "act-ui://com.act/application/menu/tools/Recycle Bin";
         private const string SendUrn = MenuUrn + "/Send";
