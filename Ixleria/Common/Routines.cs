@@ -122,7 +122,7 @@ namespace Ixleria.Common
                 }
                 else
                 {
-                    intExtraDays = 7 - ((int)startDay - (int)pDate.DayOfWeek);
+                    intExtraDays = 7 - (startDay - pDate.DayOfWeek);
                 }
             }
 
